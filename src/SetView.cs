@@ -1,0 +1,31 @@
+using UnityEngine.UI;
+
+public class SetView : ViewMono
+{
+    public Dropdown dropCamera;
+    public Dropdown dropControl;
+
+    public void ShowSetWindow()
+    {
+        ShowPanel();
+    }
+
+    public void UpdateSound(bool mute)
+    {
+        shown["sound"] = mute ? "off" : "on";
+    }
+
+    public void UpdateMirrors(bool on)
+    {
+        shown["mirrors"] = on ? "on" : "off";
+    }
+
+    /// <summary>
+    /// The window's Back closes it here; the presenter only stores values.
+    /// </summary>
+    public override void Send(ViewEvent ve, object o)
+    {
+        if (ve == ViewEvent.Back) HidePanel();
+        else base.Send(ve, o);
+    }
+}

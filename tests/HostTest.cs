@@ -1,0 +1,30 @@
+using GoogleMobileAds.Api;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts as a new process would: nothing stored, then the host's menu scene.
+/// </summary>
+public abstract class HostTest
+{
+    protected readonly string started;
+
+    protected HostTest()
+    {
+        PlayerPrefs.DeleteAll();
+        InterstitialAd.Shown = null;
+        AdmobAds.bShowAdmobIng = false;
+        Social.scores.Clear();
+        Social.progress.Clear();
+        started = Host.Start();
+    }
+
+    protected static string Run(params string[] lines)
+    {
+        var printed = "";
+        foreach (var line in lines) printed = Host.Run(line);
+        return printed;
+    }
+}
