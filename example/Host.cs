@@ -102,16 +102,21 @@ public static class Host
                 if (InterstitialAd.Shown == null) output.AppendLine("no ad is shown");
                 else InterstitialAd.Shown.Close();
                 break;
+            case "hide":
+                // A screen's close button, wired to its HidePanel.
+                Shown(w[1])?.HidePanel();
+                break;
             default:
-                var view = views.FirstOrDefault(v => v.name == w[0]);
-                if (view == null || !view.gameObject.activeSelf)
-                {
-                    output.AppendLine(w[0] + " is not shown");
-                    return;
-                }
-                view.Send(Enum.Parse<ViewEvent>(w[1], true), w.Length > 2 ? (object) int.Parse(w[2]) : null);
+                Shown(w[0])?.Send(Enum.Parse<ViewEvent>(w[1], true), w.Length > 2 ? (object) int.Parse(w[2]) : null);
                 break;
         }
+    }
+
+    static ViewMono Shown(string name)
+    {
+        var view = views.FirstOrDefault(v => v.name == name && v.gameObject.activeSelf);
+        if (view == null) output.AppendLine(name + " is not shown");
+        return view;
     }
 
     static void BuildMenu()
@@ -175,7 +180,7 @@ public static class Host
                 for (var i = 0; i < parts.Length; i++)
                 {
                     var part = Part(f.Name + i, f.FieldType.GetElementType());
-                    part.transform.position = new Vector3(i, 0, 0);
+                    part.transform.position = new Vector3(i + 1, 0, 0);
                     parts.SetValue(part, i);
                 }
                 f.SetValue(view, parts);

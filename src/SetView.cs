@@ -19,13 +19,4 @@ public class SetView : ViewMono
     {
         shown["mirrors"] = on ? "on" : "off";
     }
-
-    /// <summary>
-    /// The window's Back closes it here; the presenter only stores values.
-    /// </summary>
-    public override void Send(ViewEvent ve, object o)
-    {
-        if (ve == ViewEvent.Back) HidePanel();
-        else base.Send(ve, o);
-    }
 }
