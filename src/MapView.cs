@@ -64,4 +64,9 @@ public class MapView : ViewMono
     {
         shown["map " + i.ToString("D2")] = locked ? "locked" : "open";
     }
+
+    static string Lock(bool locked, int level)
+    {
+        return locked ? "locked until level " + level : "open";
+    }
 }

@@ -28,9 +28,4 @@ public class ViewMono : MonoBehaviour
     {
         if (OnSendMessage != null) OnSendMessage(ve, o);
     }
-
-    protected static string Lock(bool locked, int level)
-    {
-        return locked ? "locked until level " + level : "open";
-    }
 }

@@ -27,4 +27,12 @@ public abstract class HostTest
         foreach (var line in lines) printed = Host.Run(line);
         return printed;
     }
+
+    /// <summary>
+    /// From the car screen to an endless race on scene 0 by day.
+    /// </summary>
+    protected static string Race()
+    {
+        return Run("cars Next", "map SelectedMode 1", "map Next", "map LoadScene");
+    }
 }

@@ -6,11 +6,6 @@ public class ScreenTests : HostTest
 {
     const string Store = "open URL: https://play.google.com/store/apps/details?id=";
 
-    static string Race()
-    {
-        return Run("cars Next", "map SelectedMode 1", "map Next", "map LoadScene");
-    }
-
     [Fact]
     public void ExitDialogAndMoreGames()
     {

@@ -5,11 +5,6 @@ public class SettingsTests : HostTest
 {
     static SetManager Settings { get { return SetManager.Instance; } }
 
-    static string Race()
-    {
-        return Run("cars Next", "map SelectedMode 1", "map Next", "map LoadScene");
-    }
-
     [Fact]
     public void SettingsWindowShowsStoredValuesAndKeepsChanges()
     {
