@@ -30,8 +30,7 @@ public static class GameManager
 
     public static void ExitMenu(Action cb)
     {
-        GameMgr.Instance.GamePause(true);
-        cb();
+        LoadGame(cb);
     }
 
     /// <summary>

@@ -191,7 +191,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
     }
 
     /// <summary>Records the scene that the code loads, says so and hands it to the host, which builds it.</summary>
@@ -201,8 +200,8 @@ namespace UnityEngine.SceneManagement
 
         public static event Action<Scene> sceneLoaded;
 
-        public static void LoadScene(string sceneName) { Load(new Scene { name = sceneName, buildIndex = -1 }); }
-        public static void LoadScene(int sceneBuildIndex) { Load(new Scene { name = "#" + sceneBuildIndex, buildIndex = sceneBuildIndex }); }
+        public static void LoadScene(string sceneName) { Load(new Scene { name = sceneName }); }
+        public static void LoadScene(int sceneBuildIndex) { Load(new Scene { name = "#" + sceneBuildIndex }); }
         public static Scene GetActiveScene() { return active; }
 
         static void Load(Scene scene)
