@@ -50,12 +50,15 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 var t4 = (int) o;
                 // The int payload is cast straight to the enum, so button indices must match the
                 // order of Map.GameMode.
+                // Mode and way are chosen on the shared Temp map, never on a career map still current.
+                MapManager.Instance.currentMap = MapManager.Instance.Temp;
                 MapManager.Instance.currentMap.gameMode = (Map.GameMode) t4;
                 ShowSelectByMode();
                 break;
             case ViewEvent.SelectedWay:
                 var t5 = (int) o;
                 // As with the mode, the payload must match the order of Map.GameWay.
+                MapManager.Instance.currentMap = MapManager.Instance.Temp;
                 MapManager.Instance.currentMap.gameWay = (Map.GameWay) t5;
                 ShowSelectByMode();
                 break;

@@ -51,6 +51,11 @@ public class RouteTests : HostTest
         printed = Run("map SelectedMode 3", "map Next");
         Assert.True(View.imgSelectScenePanel.gameObject.activeSelf);
         Assert.Contains("scene: 0, day", printed);
+
+        Run("map SelectedMode 0", "map Next");
+        printed = Run("map SelectedMode 1");
+        Assert.Contains("mode: ENDLESS, way No", printed);
+        Assert.Equal(Map.GameMode.CAREER, MapManager.Instance.mapList[2].gameMode);
     }
 
     [Fact]
