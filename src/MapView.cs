@@ -13,8 +13,8 @@ public class MapView : ViewMono
     public Image imgcar;
     public Image[] selectMapImgs;
     public Sprite currentMap;
-    public Button btnNextt;
-    public Button btnPlayy;
+    public Button btnNext;
+    public Button btnPlay;
     public GameObject load;
 
     static readonly string[] Weathers = { "day", "dusk", "night" };
@@ -38,8 +38,8 @@ public class MapView : ViewMono
         imgMapInfo.gameObject.SetActive(false);
         imgSelectModePanel.gameObject.SetActive(true);
         imgSelectScenePanel.gameObject.SetActive(false);
-        btnNextt.gameObject.SetActive(true);
-        btnPlayy.gameObject.SetActive(false);
+        btnNext.gameObject.SetActive(true);
+        btnPlay.gameObject.SetActive(false);
         foreach (var key in shown.Keys.Where(k => k.StartsWith("map") || k.StartsWith("scene")).ToList()) shown.Remove(key);
         shown["mode"] = map.gameMode + ", way " + map.gameWay;
         shown["one way"] = Lock(oneLocked, oneLevel);

@@ -96,8 +96,8 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                     ShowSelectByScene();
                 }
                 // Once past the mode panel, Next is swapped for Play on both branches.
-                ViewComponent.btnNextt.gameObject.SetActive(false);
-                ViewComponent.btnPlayy.gameObject.SetActive(true);
+                ViewComponent.btnNext.gameObject.SetActive(false);
+                ViewComponent.btnPlay.gameObject.SetActive(true);
                 break;
             case ViewEvent.Rank:
                 GameManager.ShowLeaderboardsRequested(PlayerManager.Instance.MapLevel,1);
@@ -120,11 +120,11 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
         MapManager.Instance.currentMap = MapManager.Instance.mapList[i];
         if (MapManager.Instance.mapList[i].Locked)
         {
-            ViewComponent.btnPlayy.interactable = false;
+            ViewComponent.btnPlay.interactable = false;
         }
         else
         {
-            ViewComponent.btnPlayy.interactable = true;
+            ViewComponent.btnPlay.interactable = true;
         }
         ViewComponent.ShowMap(MapManager.Instance.currentMap);
     }

@@ -43,8 +43,8 @@ public class RouteTests : HostTest
         Assert.Contains("map 02: open", printed);
         Assert.Contains("map 03: locked", printed);
         Assert.Equal(View.selectMapImgs[2].transform.position, View.imgcar.transform.position);
-        Assert.True(View.btnPlayy.gameObject.activeSelf);
-        Assert.False(View.btnNextt.gameObject.activeSelf);
+        Assert.True(View.btnPlay.gameObject.activeSelf);
+        Assert.False(View.btnNext.gameObject.activeSelf);
 
         Run("map Back 1");
         Assert.True(View.imgSelectModePanel.gameObject.activeSelf);
@@ -62,10 +62,10 @@ public class RouteTests : HostTest
     public void LockedMapIsShownWithPlayDisabled()
     {
         var printed = Run("cars Next", "map Next", "map SelectedMap 5");
-        Assert.Contains("btnPlayy (disabled)", printed);
+        Assert.Contains("btnPlay (disabled)", printed);
         Assert.Contains("map: 5: scene 1, dusk, locked", printed);
         Run("map SelectedMap 0");
-        Assert.True(View.btnPlayy.interactable);
+        Assert.True(View.btnPlay.interactable);
     }
 
     [Fact]
