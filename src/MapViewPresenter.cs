@@ -30,8 +30,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
             case ViewEvent.Back:
                 // The payload is an int; 0 leaves for the car screen, any other value steps back
                 // from the scene panel to the mode panel.
-                var ba = (int) o;
-                if (ba == 0)
+                if ((int) o == 0)
                 {
                     HidePanel();
                     CarsViewPresenter.Instance.ShowPanel();
@@ -43,38 +42,32 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 }
                 break;
             case ViewEvent.SelectedMap:
-                var t3 = (int)o;
-                SelectedMap(t3);
+                SelectedMap((int) o);
                 break;
             case ViewEvent.SelectedMode:
-                var t4 = (int) o;
                 // The int payload is cast straight to the enum, so button indices must match the
                 // order of Map.GameMode.
                 // Mode and way are chosen on the shared Temp map, never on a career map still current.
                 MapManager.Instance.currentMap = MapManager.Instance.Temp;
-                MapManager.Instance.currentMap.gameMode = (Map.GameMode) t4;
+                MapManager.Instance.currentMap.gameMode = (Map.GameMode) (int) o;
                 ShowSelectByMode();
                 break;
             case ViewEvent.SelectedWay:
-                var t5 = (int) o;
                 // As with the mode, the payload must match the order of Map.GameWay.
                 MapManager.Instance.currentMap = MapManager.Instance.Temp;
-                MapManager.Instance.currentMap.gameWay = (Map.GameWay) t5;
+                MapManager.Instance.currentMap.gameWay = (Map.GameWay) (int) o;
                 ShowSelectByMode();
                 break;
             case ViewEvent.SelectedScene:
-                var t6 = (int) o;
-                MapManager.Instance.currentMap.sceneId = t6;
+                MapManager.Instance.currentMap.sceneId = (int) o;
                 ShowSelectByScene();
                 break;
             case ViewEvent.SelectedWeather:
-                var t7 = (int) o;
-                MapManager.Instance.currentMap.weather = t7;
+                MapManager.Instance.currentMap.weather = (int) o;
                 ShowSelectByScene();
                 break;
             case ViewEvent.UnLocked:
-                var ul = (int) o;
-                UnLockedMap(ul);
+                UnLockedMap((int) o);
                 break;
             case ViewEvent.Next:
                 // Career skips the scene and time-of-day panel and goes straight to the map list.

@@ -12,10 +12,9 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
 	    switch (ve)
         {
             case ViewEvent.LoadScene:
-                var t2 = (int)o;
                 // Payload 0 goes back to the menu with no ad. Any other value shows an
                 // interstitial and then reloads the current scene.
-                if (t2 == 0)
+                if ((int) o == 0)
                 {
                     GameManager.ExitMenu(Load0);
                 }
@@ -41,15 +40,14 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetManager.Instance.SetUseMirrors(SetManager.Instance.UseMirrors);
                 break;
             case ViewEvent.CameraChange:
-                var t = (int) o;
-                SetManager.Instance.CameraType = t;
+                var camera = (int) o;
+                SetManager.Instance.CameraType = camera;
                 // Both the saved camera setting and the live camera parent follow the chosen
                 // value.
-                SetDefCamera(t);
+                SetDefCamera(camera);
                 break;
             case ViewEvent.ControlChange:
-                var t1 = (int) o;
-                SetManager.Instance.ControlType = t1;
+                SetManager.Instance.ControlType = (int) o;
                 SetDefController();
                 break;
             case ViewEvent.Game1:

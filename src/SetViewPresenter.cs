@@ -20,12 +20,10 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 ViewComponent.UpdateMirrors(SetManager.Instance.UseMirrors);
                 break;
             case ViewEvent.CameraChange:
-                var ca = (int) o;
-                SetManager.Instance.CameraType = ca;
+                SetManager.Instance.CameraType = (int) o;
                 break;
             case ViewEvent.ControlChange:
-                var co = (int) o;
-                SetManager.Instance.ControlType = co;
+                SetManager.Instance.ControlType = (int) o;
                 break;
             default:
 	            break;
