@@ -143,7 +143,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 
         // Best score passed to the view. It stays 0 for career, free mode, or when no way is
         // chosen.
-        float s = 0;
+        float bestScore = 0;
         switch (MapManager.Instance.currentMap.gameMode)
         {
         case Map.GameMode.CAREER:
@@ -158,7 +158,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 		            {
 			            MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
 		            }
-		            s = PlayerManager.Instance.player.EndLessOneScore;
+		            bestScore = PlayerManager.Instance.player.EndLessOneScore;
 	            }else
 		            if (MapManager.Instance.currentMap.gameWay == Map.GameWay.Two)
 		            {
@@ -166,12 +166,12 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 			            {
 				            MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
 			            }
-			            s = PlayerManager.Instance.player.EndLessTwoScore;
+			            bestScore = PlayerManager.Instance.player.EndLessTwoScore;
 		            }
                         ViewComponent.ShowSelectByMode(
                             PlayerManager.Instance.player.EndlessOneWayLocked,
                             PlayerManager.Instance.player.EndlessTwoWayLocked,
-                            s,
+                            bestScore,
                             GameData.endlessOneWayLockedLevel,GameData.endlessTwoWayLockedLevel,MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.TIME:
@@ -181,7 +181,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 		            {
 			            MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
 		            }
-		            s = PlayerManager.Instance.player.TimeOneScore;
+		            bestScore = PlayerManager.Instance.player.TimeOneScore;
 	            }else
 		            if (MapManager.Instance.currentMap.gameWay == Map.GameWay.Two)
 		            {
@@ -189,12 +189,12 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 			            {
 				            MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
 			            }
-			            s = PlayerManager.Instance.player.TimeTwoScore;
+			            bestScore = PlayerManager.Instance.player.TimeTwoScore;
 		            }
                         ViewComponent.ShowSelectByMode(
                             PlayerManager.Instance.player.TimeOneWayLocked,
                             PlayerManager.Instance.player.TimeTwoWayLocked,
-                            s, GameData.timeOneWayLockedLevel,GameData.timeTwoWayLockedLevel,MapManager.Instance.currentMap);
+                            bestScore, GameData.timeOneWayLockedLevel,GameData.timeTwoWayLockedLevel,MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.FREE:
 	            if (MapManager.Instance.currentMap.gameWay == Map.GameWay.One)
@@ -276,19 +276,19 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
     /// </summary>
     public void ShowCareerMap()
     {
-        var t = 0;
+        var lastOpen = 0;
         for (var i = 0; i < MapManager.Instance.mapList.Count; i++)
         {
             ViewComponent.UpdateShowImgLocked(i, MapManager.Instance.mapList[i].Locked);
-            if (!MapManager.Instance.mapList[i].Locked) t = i;
+            if (!MapManager.Instance.mapList[i].Locked) lastOpen = i;
         }
-        MapManager.Instance.currentMap = MapManager.Instance.mapList[t];
+        MapManager.Instance.currentMap = MapManager.Instance.mapList[lastOpen];
         ViewComponent.ShowMap(MapManager.Instance.currentMap);
         // Moves the car marker onto the chosen map icon and enlarges it. selectMapImgs must have
         // an entry for every index in mapList.
-        ViewComponent.imgcar.transform.position = ViewComponent.selectMapImgs[t].transform.position;
-        ViewComponent.selectMapImgs[t].sprite = ViewComponent.currentMap;
-        ViewComponent.selectMapImgs[t].transform.localScale = new Vector3(1.5f,1.5f,1.5f);
+        ViewComponent.imgcar.transform.position = ViewComponent.selectMapImgs[lastOpen].transform.position;
+        ViewComponent.selectMapImgs[lastOpen].sprite = ViewComponent.currentMap;
+        ViewComponent.selectMapImgs[lastOpen].transform.localScale = new Vector3(1.5f,1.5f,1.5f);
     }
 
     public void UpdateCoins()
